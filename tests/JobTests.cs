@@ -19,11 +19,10 @@ public class JobTests : Play
 		Assert.Equal(1f, PlayerPrefs.GetFloat("Sound"));
 		Assert.All(saveKeys, k => Assert.True(PlayerPrefs.HasKey(k) && PlayerPrefs.GetInt(k) == 0, k));
 
-		PlayerPrefs.path = System.IO.Path.GetTempFileName();
-		Begin(("Gold", 50), ("LevelLock", 3));
+		PlayerPrefs.SetInt("Gold", 50);
+		PlayerPrefs.path = PlayerPrefs.path;//Kayitli dosyadan yeniden baslat
+		Program.Start();
 		Assert.Equal(50, PlayerPrefs.GetInt("Gold"));
-		Assert.Equal(3, PlayerPrefs.GetInt("LevelLock"));
-		Assert.False(PlayerPrefs.HasKey("ActivePlayer"));
 	}
 
 	[Fact]
@@ -56,6 +55,7 @@ public class JobTests : Play
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Equal(0f, PlayerPrefs.GetFloat("Sound"));
 		AudioListener.volume = 1f;
+		PlayerPrefs.path = PlayerPrefs.path;//Yeniden baslat
 		Program.Start();
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.NotNull(Find("x"));

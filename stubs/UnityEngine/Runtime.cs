@@ -25,7 +25,7 @@ namespace UnityEngine
 				values = new Dictionary<string, object>();
 				foreach (string[] p in File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Split('\t')) : new string[0][])
 				{
-					values[p[0]] = p[1] == "f" ? float.Parse(p[2], CultureInfo.InvariantCulture) : int.Parse(p[2]);
+					values[p[0]] = p[1] == "f" ? float.Parse(p[2], CultureInfo.InvariantCulture) : (object)int.Parse(p[2]);
 				}
 			}
 		}
