@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test plays from a fresh save, through the scenes that the start builds
-public abstract class Play
+public abstract class Play : IDisposable
 {
 	protected readonly StringWriter output = new StringWriter();
 
@@ -23,6 +23,8 @@ public abstract class Play
 		CrossPlatformInputManager.SetAxis("Vertical", 0f);
 		CrossPlatformInputManager.SetAxis("Mouse X", 0f);
 	}
+
+	public void Dispose() => File.Delete(PlayerPrefs.path);
 
 	// Starts the game on a save that already holds these keys
 	protected static void Begin(params (string key, int value)[] save)

@@ -64,26 +64,19 @@ namespace UnityEngine
 			{
 				return;
 			}
-			bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
-			List<GameObject> turned = value ? null : Tree().Where(g => g.activeInHierarchy).ToList();
+			List<GameObject> turnedOff = Tree().Where(g => g.activeInHierarchy).ToList();
 			activeSelf = value;
-			if (!parentActive || Engine.loading)
+			if (Engine.loading)
 			{
 				return;
 			}
-			foreach (GameObject g in turned ?? Tree().Where(g => g.activeInHierarchy).ToList())
+			if (value)
 			{
-				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
-				{
-					if (value)
-					{
-						Engine.Wake(b);
-					}
-					else
-					{
-						b.StopAllCoroutines();
-					}
-				}
+				Engine.Wake(Tree());
+			}
+			foreach (MonoBehaviour b in turnedOff.SelectMany(g => g.components.OfType<MonoBehaviour>()))
+			{
+				b.StopAllCoroutines();
 			}
 		}
 
