@@ -113,8 +113,12 @@ static class Scenes
 		select.gameObject.AddComponent<AudioSource>();
 		select.roadActive = new Sprite { name = "RoadActive" };
 		select.levels = Many(25, i => MakeButton("Level" + (i + 1), () => select.GoLevel(i)));
-		select.roads = Many(24, i => Make("Road" + (i + 1)).AddComponent<Image>());
-		Array.ForEach(select.roads, r => r.sprite = new Sprite { name = "Road" });
+		select.roads = Many(24, i =>
+		{
+			Image road = Make("Road" + (i + 1)).AddComponent<Image>();
+			road.sprite = new Sprite { name = "Road" };
+			return road;
+		});
 	}
 
 	static void BuildArea()
@@ -220,7 +224,8 @@ static class Scenes
 	{
 		GameObject part = Make(name, zombie, x, y);
 		part.tag = tag;
-		part.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
-		return part.GetComponent<BoxCollider2D>();
+		BoxCollider2D collider = part.AddComponent<BoxCollider2D>();
+		collider.size = new Vector2(width, height);
+		return collider;
 	}
 }
